@@ -44,9 +44,8 @@ public class MoveUpDown : MonoBehaviour
             speed = Mathf.Abs(speed) * -1;
         }
 
-        // The force is along x while the bounds above check y; AddForce adds to the motion each
-        // step rather than setting the velocity.
-        Vector2 vit = new Vector2(speed, 0);
+        // AddForce adds to the motion each step rather than setting the velocity.
+        Vector2 vit = new Vector2(0, speed);
         rb.AddForce(vit);
     }
 }
