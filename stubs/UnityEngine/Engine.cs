@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, timeSinceLevelLoad, timeScale = 1, fixedDeltaTime = 0.02f;
+        public static float time, timeSinceLevelLoad, timeScale = 1, fixedDeltaTime = 0.02f;
     }
 
     public static class Input
@@ -78,7 +78,6 @@ namespace UnityEngine
         static void Frame()
         {
             float dt = frame * Time.timeScale;
-            Time.deltaTime = dt;
             Time.time += dt;
             Time.timeSinceLevelLoad += dt;
             for (unstepped += dt; dt > 0 && unstepped > Time.fixedDeltaTime * 0.999f; unstepped -= Time.fixedDeltaTime)

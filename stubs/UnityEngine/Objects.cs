@@ -65,7 +65,6 @@ namespace UnityEngine
 
         internal override bool Alive => !destroyed;
         public GameObject gameObject => this;
-        public bool activeSelf => active;
 
         public void SetActive(bool value) => active = value;
 
