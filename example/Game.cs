@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -158,7 +157,8 @@ public static class Game
 
     static void Level3()
     {
-        Level();
+        // The player starts in the corner, out of the climbing ships' way.
+        Level(-8);
         var waves = Obj("wavesLevel3").AddComponent<wavesLevel3>();
         var ship = Enemy("Climber", 3);
         var move = ship.AddComponent<MoveUpDown>();
@@ -181,12 +181,12 @@ public static class Game
     }
 
     // What every level holds: camera, score, player, play area and pause.
-    static void Level()
+    static void Level(float playerX = 0)
     {
         Obj("Main Camera").AddComponent<Camera>();
         Obj("Score_obj").AddComponent<Score>();
         ScoreText();
-        var player = Body("Player", 0, -5, "Player");
+        var player = Body("Player", playerX, -5, "Player");
         player.AddComponent<Destroy_by_contact>();
         var controller = player.AddComponent<PlayerController>();
         controller.speed = 10;

@@ -113,8 +113,9 @@ namespace UnityEngine
 
         static void Physics()
         {
-            foreach (var g in objects.Where(g => g.active && !g.doomed).ToList()) g.GetComponent<Rigidbody2D>()?.Step();
-            var colliders = objects.Where(g => g.active && !g.doomed).SelectMany(g => g.components).OfType<BoxCollider2D>().Where(c => c.enabled).ToList();
+            var live = objects.Where(g => g.active && !g.doomed).ToList();
+            live.ForEach(g => g.GetComponent<Rigidbody2D>()?.Step());
+            var colliders = live.SelectMany(g => g.components).OfType<BoxCollider2D>().Where(c => c.enabled).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -126,10 +127,11 @@ namespace UnityEngine
             touching = now;
         }
 
+        // Sent to every enabled behaviour of both objects.
         static void Trigger(string message, Collider2D a, Collider2D b)
         {
-            foreach (var x in a.gameObject.components.OfType<Behaviour>().Where(x => x.enabled).ToList()) Call(x, message, b);
-            foreach (var x in b.gameObject.components.OfType<Behaviour>().Where(x => x.enabled).ToList()) Call(x, message, a);
+            foreach (var (to, other) in new[] { (a, b), (b, a) })
+                foreach (var x in to.gameObject.components.OfType<Behaviour>().Where(x => x.enabled).ToList()) Call(x, message, other);
         }
 
         static void Remove(GameObject g)
