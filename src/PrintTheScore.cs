@@ -46,14 +46,14 @@ public class PrintTheScore : MonoBehaviour
         Scene scene = SceneManager.GetActiveScene();
 
         // Permet de géré l'affichage en fonction des coordonées des scènes
-        SizeX = GameObject.Find("Main Camera").GetComponent<Camera>().rect.height;
-        SizeY = GameObject.Find("Main Camera").GetComponent<Camera>().rect.width;
+        SizeX = GameObject.Find("Main Camera").GetComponent<Camera>().rect.width;
+        SizeY = GameObject.Find("Main Camera").GetComponent<Camera>().rect.height;
         score = GameObject.Find("Score_obj").GetComponent<Score>().RecupScore();
 
         if (scene.name == "win" || scene.name == "dead")
         {
             // With a full-screen camera rect of 1 by 1, end screens put the text at (750, 350) and
-            // levels at (15, 20); a smaller rect scales these down. Rect height feeds x and width
+            // levels at (15, 20); a smaller rect scales these down. Rect width feeds x and height
             // feeds y.
             pos.x = position1.x * SizeX/ Xmax;
             pos.y = position1.y * SizeY/ Ymax;
