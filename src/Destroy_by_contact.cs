@@ -22,7 +22,7 @@ public class Destroy_by_contact : MonoBehaviour
             if( other.tag == "Bolt Ennemie" || other.tag =="Ennemie" || other.tag =="Boss") //destroy ennemie ship if command shison or bolt
             {
                 Destroy (other.gameObject);
-                Destroy (gameObject.gameObject);
+                Destroy (gameObject);
                 // Score_obj is kept across the scene load so the dead screen can still read the
                 // score; LoadByIndex destroys it when leaving that screen.
                 DontDestroyOnLoad(GameObject.Find("Score_obj"));

@@ -54,11 +54,11 @@ public class MenuPause : MonoBehaviour {
         if (isPaused)
         {   // affiche le menu pause
             // OnGUI can run several times per frame; the canvas simply follows isPaused each time.
-            Canvas.gameObject.SetActive(true);
+            Canvas.SetActive(true);
         }
         else
         {   // n'affiche pas le menu pause
-            Canvas.gameObject.SetActive(false);
+            Canvas.SetActive(false);
         }
     }
 }

@@ -64,7 +64,6 @@ namespace UnityEngine
         }
 
         internal override bool Alive => !destroyed;
-        public GameObject gameObject => this;
 
         public void SetActive(bool value) => active = value;
 
