@@ -41,8 +41,7 @@ public class InfiniWaves : MonoBehaviour
         {   // Apparition du boss
             Vector2 spawnPosition = SpawnBoss.position;
             Wave1.SetActive(false);
-            GameObject fireBoss;
-            fireBoss = Instantiate(Boss, spawnPosition, Quaternion.identity) as GameObject;
+            Instantiate(Boss, spawnPosition, Quaternion.identity);
             repeat = 0;
         }
     }
